@@ -23,9 +23,8 @@ namespace Game.Core {
             config.Load();
             console = config.GetBoolWithType(this.name,"console",true);
             string level = config.GetStringWithType(this.name,"level","Info");
-            // Enum.Parse is case-sensitive here, so a level of "info" throws instead of matching
-            // Info.
-            minLogType = (LogEnum)Enum.Parse(typeof(LogEnum),level);
+            // The level is parsed ignoring case, so "info" matches Info.
+            minLogType = (LogEnum)Enum.Parse(typeof(LogEnum),level,true);
         }
 
         public void Debug(string f,params object [] p){

@@ -254,10 +254,8 @@ namespace Game.Util
             {
                 return defaultValue;
             }
-            // TryParse sets defaultValue to 0 when parsing fails, so a present but non-numeric
-            // value returns 0 and not the caller's default.
-            int.TryParse(value, out defaultValue);
-            return defaultValue;
+            // A present but non-numeric value returns the caller's default.
+            return int.TryParse(value, out int result) ? result : defaultValue;
         }
 
         public void SetInt(string key, int value)
@@ -277,10 +275,9 @@ namespace Game.Util
             {
                 return defaultValue;
             }
-            // Same as for ints: an unparsable value yields 0. Parsing and ToString in the setters
-            // both use the current culture.
-            float.TryParse(value, out defaultValue);
-            return defaultValue;
+            // Same as for ints: an unparsable value returns the default. Parsing and ToString in the
+            // setters both use the current culture.
+            return float.TryParse(value, out float result) ? result : defaultValue;
         }
 
         public float GetFloatWithType(string type, string key, float defaultValue = 0f)
@@ -290,8 +287,7 @@ namespace Game.Util
             {
                 return defaultValue;
             }
-            float.TryParse(value, out defaultValue);
-            return defaultValue;
+            return float.TryParse(value, out float result) ? result : defaultValue;
         }
 
         public void SetFloat(string key, float value)

@@ -48,9 +48,8 @@ namespace Game.Util
 
         public static bool IsNull(UnityEngine.Object obj)
         {
-            // Equals is used so that a destroyed Unity object also counts as null. Passing a real
-            // null reference throws.
-            return obj.Equals(null);
+            // Equals is used so that a destroyed Unity object also counts as null.
+            return obj == null || obj.Equals(null);
         }
 
         public static void LoadAudio(string name, Action<AudioClip, AssetReqType> callback)
