@@ -1,5 +1,6 @@
 // A replacement of xLua: only the members that the game calls, handing the Lua work to NLua.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 using NLua;
@@ -32,7 +33,7 @@ return load, setmetatable";
         readonly Lua lua = new Lua();
         readonly LuaFunction load;
         internal readonly LuaFunction setMetaTable;
-        CustomLoader loaders;
+        readonly List<CustomLoader> loaders = new List<CustomLoader>();
 
         public LuaEnv()
         {
@@ -46,12 +47,12 @@ return load, setmetatable";
 
         public LuaTable Global { get; }
 
-        public void AddLoader(CustomLoader loader) { loaders += loader; }
+        public void AddLoader(CustomLoader loader) { loaders.Add(loader); }
 
         // A searcher of require: the chunk of the first loader that has the module.
         LuaFunction Search(string name)
         {
-            foreach (CustomLoader loader in loaders?.GetInvocationList() ?? new Delegate[0])
+            foreach (CustomLoader loader in loaders)
             {
                 string file = name;
                 byte[] code = loader(ref file);
@@ -69,7 +70,7 @@ return load, setmetatable";
 
         public LuaTable NewTable()
         {
-            return (LuaTable)Wrap(lua.DoString("return {}")[0], typeof(LuaTable));
+            return new LuaTable(this, (NLua.LuaTable)lua.DoString("return {}")[0]);
         }
 
         // A step of the garbage collector.
