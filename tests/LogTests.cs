@@ -12,7 +12,7 @@ namespace Game.Tests
         public void ChannelsFollowTheirOwnSectionOfLogTxt()
         {
             TestGame.Write(Application.streamingAssetsPath, "log.txt",
-                "[Loud]\nconsole=true\nlevel=info\n[Quiet]\nconsole=false\nlevel=Debug\n");
+                "[Odd]\nlevel=Verbose\n[Loud]\nconsole=true\nlevel=info\n[Quiet]\nconsole=false\nlevel=Debug\n");
             var output = new StringWriter();
             var errors = new StringWriter();
             TextWriter stdout = Console.Out, stderr = Console.Error;
@@ -20,6 +20,9 @@ namespace Game.Tests
             Console.SetError(errors);
             try
             {
+                var odd = new Loger("Odd");
+                odd.Debug("dropped");
+                odd.Info("odd");
                 var loud = new Loger("Loud");
                 var quiet = new Loger("Quiet");
                 loud.Debug("dropped");
@@ -34,6 +37,7 @@ namespace Game.Tests
                 Console.SetError(stderr);
             }
             Assert.DoesNotContain("dropped", output.ToString());
+            Assert.Contains("[Odd:Info]odd", output.ToString());
             Assert.EndsWith("[Loud:Info]info 1" + Environment.NewLine, output.ToString());
             Assert.Equal("[Loud:Warn]warn 2" + Environment.NewLine + "[Loud:Error]error" + Environment.NewLine, errors.ToString());
         }

@@ -23,8 +23,10 @@ namespace Game.Core {
             config.Load();
             console = config.GetBoolWithType(this.name,"console",true);
             string level = config.GetStringWithType(this.name,"level","Info");
-            // The level is parsed ignoring case, so "info" matches Info.
-            minLogType = (LogEnum)Enum.Parse(typeof(LogEnum),level,true);
+            // The level is parsed ignoring case, so "info" matches Info; an unknown name keeps Info.
+            if(!Enum.TryParse(level,true,out minLogType)){
+                minLogType = LogEnum.Info;
+            }
         }
 
         public void Debug(string f,params object [] p){

@@ -35,14 +35,14 @@ namespace Game.Module
 
             var ret = ScriptMgr.Instance.LoadModule(fileName, scriptEnv);
             // The module chunk must return a table as its first value. start, update and ondestroy
-            // are read from that table.
-            table = ret[0] as LuaTable;
+            // are read from that table; a missing script leaves them unset.
+            table = ret?[0] as LuaTable;
 
             // awake is looked up in the script's environment, not in the returned table.
             var awake = scriptEnv.Get<Action>("awake");
-            table.Get("start", out luaStart);
-            table.Get("update", out luaUpdate);
-            table.Get("ondestroy", out luaOnDestroy);
+            table?.Get("start", out luaStart);
+            table?.Get("update", out luaUpdate);
+            table?.Get("ondestroy", out luaOnDestroy);
 
             awake?.Invoke();
         }
@@ -69,7 +69,7 @@ namespace Game.Module
             luaStart = null;
 
             scriptEnv.Dispose();
-            table.Dispose();
+            table?.Dispose();
 
             injections = null;
         }

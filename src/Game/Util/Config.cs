@@ -111,13 +111,13 @@ namespace Game.Util
             FileStream fileStream;
             try
             {
-                fileStream = new FileStream(this.path, FileMode.Open);
+                fileStream = new FileStream(this.path, FileMode.Open, FileAccess.Read);
             }
             catch (System.Exception)
             {
                 throw;
             }
-            StreamReader streamReader = new StreamReader(fileStream);
+            using StreamReader streamReader = new StreamReader(fileStream);
             string text;
             Dictionary<string, string> dictionary = null;
             while ((text = streamReader.ReadLine()) != null)
@@ -149,10 +149,12 @@ namespace Game.Util
                     {
                         string key = array[0];
                         string value = array[1];
-                        // A key=value line before any header throws because no section is open
-                        // yet. A key repeated inside one section also throws, since Add does not
-                        // overwrite.
-                        dictionary.Add(key, value);
+                        // A key=value line before any header is skipped because no section is open
+                        // yet. A key repeated inside one section keeps its last value.
+                        if (dictionary != null)
+                        {
+                            dictionary[key] = value;
+                        }
                     }
                 }
             }
@@ -216,7 +218,7 @@ namespace Game.Util
             {
                 this.values.Add(type, new Dictionary<string, string>());
             }
-            // Overwrites an existing key, unlike loading, which throws on duplicates.
+            // Overwrites an existing key, as loading does.
             this.values[type][key] = value;
         }
 
