@@ -108,15 +108,7 @@ namespace Game.Util
             {
                 return;
             }
-            FileStream fileStream;
-            try
-            {
-                fileStream = new FileStream(this.path, FileMode.Open, FileAccess.Read);
-            }
-            catch (System.Exception)
-            {
-                throw;
-            }
+            FileStream fileStream = new FileStream(this.path, FileMode.Open, FileAccess.Read);
             using StreamReader streamReader = new StreamReader(fileStream);
             string text;
             Dictionary<string, string> dictionary = null;
@@ -141,10 +133,7 @@ namespace Game.Util
                 {
                     // A line with more than one '=' splits into three or more parts and is
                     // skipped, so values cannot contain '='. Blank lines are skipped the same way.
-                    string[] array = text.Split(new char[]
-                    {
-                    '='
-                    });
+                    string[] array = text.Split('=');
                     if (array.Length == 2)
                     {
                         string key = array[0];
@@ -158,10 +147,6 @@ namespace Game.Util
                     }
                 }
             }
-            streamReader.Dispose();
-            streamReader.Close();
-            fileStream.Dispose();
-            fileStream.Close();
         }
 
         /// <summary>
@@ -171,28 +156,27 @@ namespace Game.Util
         /// </summary>
         public void Save(string path = null)
         {
-            string path2 = path;
-            if (string.IsNullOrEmpty(path2))
+            if (string.IsNullOrEmpty(path))
             {
-                path2 = this.path;
+                path = this.path;
             }
 
-            Debug.Log("ASAVE:" + path2);
+            Debug.Log("ASAVE:" + path);
             StringBuilder stringBuilder = new StringBuilder();
-            foreach (KeyValuePair<string, Dictionary<string, string>> current in this.values)
+            foreach (KeyValuePair<string, Dictionary<string, string>> section in this.values)
             {
-                stringBuilder.Append(string.Format("[{0}]\n", current.Key));
-                foreach (KeyValuePair<string, string> current2 in current.Value)
+                stringBuilder.Append(string.Format("[{0}]\n", section.Key));
+                foreach (KeyValuePair<string, string> pair in section.Value)
                 {
-                    stringBuilder.Append(string.Format("{0}={1}\n", current2.Key, current2.Value));
+                    stringBuilder.Append(string.Format("{0}={1}\n", pair.Key, pair.Value));
                 }
                 stringBuilder.Append("\n");
             }
-            if (!Directory.Exists(Path.GetDirectoryName(path2)))
+            if (!Directory.Exists(Path.GetDirectoryName(path)))
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(path2));
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
             }
-            File.WriteAllText(path2, stringBuilder.ToString());
+            File.WriteAllText(path, stringBuilder.ToString());
         }
 
         private string GetValue(string type, string key, string defaultValue = "")
