@@ -44,12 +44,7 @@ namespace Game.Module{
         /// </summary>
         private byte[] LuaCodeLoader(ref string file)
         {
-            byte[] str = AssetHelper.LoadByte(file);
-            if(str != null){
-                return str;
-            }
-            
-            return null;
+            return AssetHelper.LoadByte(file);
         }
 
         public object[] DoString(string code,string chunkName,LuaTable env = null){
@@ -57,11 +52,11 @@ namespace Game.Module{
         }
 
         public object[] LoadModule(string file,LuaTable env){
-            string b = AssetHelper.LoadText(file);
-            if(b != null){
+            string code = AssetHelper.LoadText(file);
+            if(code != null){
                 // Logs the whole source. It shows only when the Script channel level is Debug.
-                Log.script.Debug("Load:{0} {1}",file,b);
-                return luaEnv.DoString(b, file,env);
+                Log.script.Debug("Load:{0} {1}",file,code);
+                return luaEnv.DoString(code, file,env);
             }
             // Returns null, not an empty array, when the text is missing.
             return null;

@@ -24,9 +24,9 @@ namespace Game.Util
             target.localScale = Vector3.one;
         }
 
-        public static void SetParentAndReset(GameObject g1, GameObject g2)
+        public static void SetParentAndReset(GameObject child, GameObject parent)
         {
-            SetParentAndReset(g1.transform,g2.transform);
+            SetParentAndReset(child.transform,parent.transform);
         }
 
         public static void ForceRebuildLayoutImmediate(GameObject go)
@@ -36,11 +36,11 @@ namespace Game.Util
             UnityEngine.UI.LayoutRebuilder.ForceRebuildLayoutImmediate(go.GetComponent<RectTransform>());
         }
 
-        public static void PlayAnimByInt(GameObject g1,string name,int value)
+        public static void PlayAnimByInt(GameObject go,string name,int value)
         {
-            if (g1==null)
+            if (go==null)
                 return;
-            var ani = g1.GetComponentInChildren<Animator>();
+            var ani = go.GetComponentInChildren<Animator>();
             if(ani==null)
                 return;
             ani.SetInteger(name,value);
